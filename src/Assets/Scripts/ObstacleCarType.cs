@@ -1,0 +1,8 @@
+public enum ObstacleCarType
+{
+	SmallCar,
+	SmallCar2,
+	MiddleCar,
+	MiddleCar2,
+	Bus
+}
