@@ -73,9 +73,11 @@ public class GameTests
         Assert.DoesNotContain("playing Bgm", Run("show"));
         Assert.Contains("[OK]", Run("key F12", "show"));
         Assert.DoesNotContain("[OK]", Run("click Cancel", "show"));
-        var calls = Run("click Rank", "click Achievement");
-        Assert.Contains("activity: ShowAchievement()", calls);
-        Assert.Contains("activity: ShowLeaderboards()", calls);
+        Run("key F12", "click OK");
+        Assert.True(Engine.quit);
+        Engine.quit = false;
+        Assert.Contains("activity: ShowLeaderboards()", Run("click Rank"));
+        Assert.Contains("activity: ShowAchievement()", Run("click Achievement"));
 
         GlobalVariable.motoIndex = 2;
         Assert.Contains("activity: showBannerAd()", Run("click Play", "wait 0.1"));
@@ -107,7 +109,8 @@ public class GameTests
         GameObject.Find("EventListener").GetComponent<EventListener>().PurchaseSuccessEvent("moto_5");
         Assert.DoesNotContain("[Start] disabled", Run("show"));
         Assert.Equal(1, GameDataManger.GetCurrentMotoModel(4).status);
-        Run("click Start", "wait 0.1");
+        Assert.Contains("[Play]", Run("click Back", "show"));
+        Run("click Garage", "click Start", "wait 0.1");
         Assert.Equal("Moto5", Moto.gameObject.name);
     }
 

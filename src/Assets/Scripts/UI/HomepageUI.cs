@@ -36,10 +36,10 @@ public class HomepageUI : MonoBehaviour {
 			garage.localScale=Vector3.one;
 			break;
 		case "Rank":
-			GameCenterInterface.ShowAchievement ();
+			GameCenterInterface.ShowGameCenter ("YOUR_LEADERBOARD_ID");
 			break;
 		case "Achievement":
-			GameCenterInterface.ShowGameCenter ("YOUR_LEADERBOARD_ID");
+			GameCenterInterface.ShowAchievement ();
 			break;
 		case "Sound":
             GlobalVariable.isSound=!GlobalVariable.isSound;
