@@ -1,7 +1,7 @@
 public class CameraSnake : GameEventBase {
     protected override void Init()
     {
-        this.GameEventListener.Add("game_over_snake", Snake);
+        this.GameEventListener.Add(GameEventType.SHAKE, Shake);
     }
 	void Start () {
 
@@ -11,7 +11,7 @@ public class CameraSnake : GameEventBase {
 
     }
 
-    void Snake(GameEvent gameEvent)
+    void Shake(GameEvent gameEvent)
     {
         iTween.ShakePosition(gameObject, new UnityEngine.Vector3(1f, 1f, 0f), 1f);
     }

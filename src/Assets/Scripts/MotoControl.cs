@@ -151,7 +151,7 @@ public class MotoControl : GameEventBase
 		GlobalVariable.isCrash = true;
 		currentSpeed = 0;
 		effectSound.Crash();
-		GameEventHelper.dispatcher.dispatchEvent(new GameEvent(GameEventType.SNAKE, null), this);
+		GameEventHelper.dispatcher.dispatchEvent(new GameEvent(GameEventType.SHAKE, null), this);
 		if (isRevived)
 		{
 			GameEventHelper.dispatcher.dispatchEvent(new GameEvent(GameEventType.GAME_OVER, null), this);
