@@ -14,7 +14,7 @@ public class GlobalVariable
 	public static float tempRoadLength;
 	public static MotoModel currentMotoModel;
 	//商店返回的价格，格式为 productId;price
-	public static List<string> productPird = new List<string>();
+	public static List<string> productPrice = new List<string>();
 	public static float totalMileage = GameDataManger.GetTotalMileage();
 	public static int overTake = GameDataManger.GetOverTake();
 	public static float currentScore;

@@ -88,13 +88,13 @@ public class GarageUI : MonoBehaviour {
 			unlock.localScale = Vector3.one;
             if (isMoney)
             {
-                if (GlobalVariable.productPird.Count > 0)
+                if (GlobalVariable.productPrice.Count > 0)
                 {
-                    for (int i = 0; i < GlobalVariable.productPird.Count; i++)
+                    for (int i = 0; i < GlobalVariable.productPrice.Count; i++)
                     {
-                        if (GlobalVariable.productPird[i].Split(';')[0] == MotoConfig.motoPropertys[tempIndex].productId)
+                        if (GlobalVariable.productPrice[i].Split(';')[0] == MotoConfig.motoPropertys[tempIndex].productId)
                         {
-                            money.text = GlobalVariable.productPird[i].Split(';')[1];
+                            money.text = GlobalVariable.productPrice[i].Split(';')[1];
                         }
                     }
                 }
