@@ -18,7 +18,7 @@ public class ObstacleCarAI : MonoBehaviour
 	public bool changeMaterialsFinished;
 	//已被摩托车超过，出了镜头后回收
 	public bool startToRestore;
-	private float[] carStandardPostionX = new float[] {-2.4f, 0.1f, 2.6f};
+	private float[] carStandardPositionX = new float[] {-2.4f, 0.1f, 2.6f};
 	private float turnSpeed = 2f;
 	//摄像机在摩托车后7米，车子在摩托车后超过此距离即看不见
 	private float restoreDistance = 15f;
@@ -43,8 +43,8 @@ public class ObstacleCarAI : MonoBehaviour
 		{
 			changeMaterialsFinished = true;
 			int targetRoadway = turnDirection == 0 ? roadway - 1 : roadway + 1;
-			position.x = Mathf.MoveTowards(position.x, carStandardPostionX[targetRoadway - 1], turnSpeed * Time.deltaTime);
-			if (position.x == carStandardPostionX[targetRoadway - 1])
+			position.x = Mathf.MoveTowards(position.x, carStandardPositionX[targetRoadway - 1], turnSpeed * Time.deltaTime);
+			if (position.x == carStandardPositionX[targetRoadway - 1])
 			{
 				roadway = targetRoadway;
 				turnCompleted = true;

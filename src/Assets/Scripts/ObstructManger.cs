@@ -3,14 +3,14 @@ using UnityEngine;
 public class ObstructManger : MonoBehaviour
 {
 	//障碍物所在的路道x坐标：第一个为最左边，依次排序
-	private float[] carStandardPostionX = new float[] {-2.4f, 0.1f, 2.6f};
+	private float[] carStandardPositionX = new float[] {-2.4f, 0.1f, 2.6f};
 	public Transform smallCar;
 	public Transform smallCar2;
 	public Transform middleCar;
 	public Transform middleCar2;
 	public Transform bus;
 	private Vector3 initPosition;
-	private Quaternion initRoation;
+	private Quaternion initRotation;
 	//障碍车的长度
 	private float[] carLength = new float[] {4, 5, 9, 2.5f};
 	private GameObject[] cars;
@@ -30,7 +30,7 @@ public class ObstructManger : MonoBehaviour
 		initCarY = 0;
 		MotoControl.currentPosition = 0;
 		initPosition = new Vector3(0, initCarY, -50);
-		initRoation = new Quaternion(0, 0, 0, 0);
+		initRotation = new Quaternion(0, 0, 0, 0);
 		produceCarCount = 0;
 		isFirstProduce = true;
 		cars = GameObject.FindGameObjectsWithTag("ObstacleCar");
@@ -97,9 +97,9 @@ public class ObstructManger : MonoBehaviour
 			//设置随机颜色
 			ai.carMaterColor.materials[0].mainTexture = ai.carColor[Random.Range(0, ai.carColor.Length)];
 		}
-		carForUse.position = GetCarPostion(ai, isFirstCar, carTypeForUse, carForUse.position.y);
+		carForUse.position = GetCarPosition(ai, isFirstCar, carTypeForUse, carForUse.position.y);
 		ai.isTurn = GetCarBehavior();
-		carForUse.rotation = initRoation;
+		carForUse.rotation = initRotation;
 		ai.isEnable = true;
 		ai.turnCompleted = false;
 		ai.changeMaterialsFinished = false;
@@ -142,13 +142,13 @@ public class ObstructManger : MonoBehaviour
 		return result;
 	}
 
-	private Vector3 GetCarPostion(ObstacleCarAI current, bool isFirstCar, ObstacleCarType type, float carY)
+	private Vector3 GetCarPosition(ObstacleCarAI current, bool isFirstCar, ObstacleCarType type, float carY)
 	{
 		Vector3 result;
 		GameObject carForPreCompare = GetObstaclesOfMaxZ();
 		if (carForPreCompare == null) 
 		{
-			result = new Vector3(carStandardPostionX[current.roadway - 1], carY, MotoControl.currentPosition + carDistanceForMoto);
+			result = new Vector3(carStandardPositionX[current.roadway - 1], carY, MotoControl.currentPosition + carDistanceForMoto);
 		}
 		else 
 		{
@@ -164,7 +164,7 @@ public class ObstructManger : MonoBehaviour
 				{
 					distanceShift = MotoControl.currentPosition + carDistanceForMoto;
 				}
-				result = new Vector3(carStandardPostionX[current.roadway - 1], carY, distanceShift);
+				result = new Vector3(carStandardPositionX[current.roadway - 1], carY, distanceShift);
 					
 			}
 			else 
@@ -175,7 +175,7 @@ public class ObstructManger : MonoBehaviour
 				{
 					distanceShift = MotoControl.currentPosition + carDistanceForMoto;
 				}
-				result = new Vector3(carStandardPostionX[current.roadway - 1], carY, distanceShift);
+				result = new Vector3(carStandardPositionX[current.roadway - 1], carY, distanceShift);
 			}
 		}
 		return result;
@@ -287,21 +287,21 @@ public class ObstructManger : MonoBehaviour
 	{
 		bool isTurn = false;
 		int random = 0;
-		int furstLevelMax  = 5;
-		int maxValue = furstLevelMax + GlobalVariable.currentLevel;
-		if (GlobalVariable.currentLevel <= furstLevelMax) 
+		int firstLevelMax  = 5;
+		int maxValue = firstLevelMax + GlobalVariable.currentLevel;
+		if (GlobalVariable.currentLevel <= firstLevelMax) 
 		{
 			random = Random.Range(1, maxValue);
 		}
 		else if (GlobalVariable.currentLevel % 2 == 0) 
 		{
-			random = Random.Range(1, furstLevelMax + 3);
+			random = Random.Range(1, firstLevelMax + 3);
 		}
 		else 
 		{
 			random = Random.Range(1, 11);
 		}
-		if (random >= furstLevelMax) 
+		if (random >= firstLevelMax) 
 		{
 			isTurn = true;
 		}
@@ -322,7 +322,7 @@ public class ObstructManger : MonoBehaviour
 					if (!ai.isEnable) 
 					{
 						result = car.transform;
-						result.rotation = initRoation;
+						result.rotation = initRotation;
 						ai.turnCompleted = false;
 						ai.changeMaterialsFinished = false;
 						ai.startToRestore = false;
@@ -337,19 +337,19 @@ public class ObstructManger : MonoBehaviour
 			switch (carType) 
 			{
 			case ObstacleCarType.SmallCar:
-				result = Instantiate(smallCar, new Vector3(initPosition.x, smallCar.transform.position.y, initPosition.z + initZCount), initRoation) as Transform;
+				result = Instantiate(smallCar, new Vector3(initPosition.x, smallCar.transform.position.y, initPosition.z + initZCount), initRotation) as Transform;
 				break;
 			case ObstacleCarType.SmallCar2:
-				result = Instantiate(smallCar2, new Vector3(initPosition.x, smallCar2.transform.position.y, initPosition.z + initZCount), initRoation) as Transform;
+				result = Instantiate(smallCar2, new Vector3(initPosition.x, smallCar2.transform.position.y, initPosition.z + initZCount), initRotation) as Transform;
 				break;
 			case ObstacleCarType.MiddleCar:
-				result = Instantiate(middleCar, new Vector3(initPosition.x, middleCar.transform.position.y, initPosition.z + initZCount), initRoation) as Transform;
+				result = Instantiate(middleCar, new Vector3(initPosition.x, middleCar.transform.position.y, initPosition.z + initZCount), initRotation) as Transform;
 				break;
 			case ObstacleCarType.MiddleCar2:
-				result = Instantiate(middleCar2, new Vector3(initPosition.x, middleCar2.transform.position.y, initPosition.z + initZCount), initRoation) as Transform;
+				result = Instantiate(middleCar2, new Vector3(initPosition.x, middleCar2.transform.position.y, initPosition.z + initZCount), initRotation) as Transform;
 				break;
 			case ObstacleCarType.Bus:
-				result = Instantiate(bus, new Vector3(initPosition.x, bus.transform.position.y, initPosition.z + initZCount), initRoation) as Transform;
+				result = Instantiate(bus, new Vector3(initPosition.x, bus.transform.position.y, initPosition.z + initZCount), initRotation) as Transform;
 				break;
 			}
 			cars = GameObject.FindGameObjectsWithTag("ObstacleCar");

@@ -4,42 +4,42 @@ public class AdmobInterface : MonoBehaviour
 {
 	private static void RequestBanner(){
 		if(Application.internetReachability!=NetworkReachability.NotReachable){
-			AndroidJavaClass jy=new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-			AndroidJavaObject jo=jy.GetStatic<AndroidJavaObject>("currentActivity");
+			AndroidJavaClass jc=new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+			AndroidJavaObject jo=jc.GetStatic<AndroidJavaObject>("currentActivity");
 			jo.Call("showBannerAd");
 		}
 	}
 	public static void HideBanner(){
 		if(Application.internetReachability!=NetworkReachability.NotReachable){
-			AndroidJavaClass jy=new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-			AndroidJavaObject jo=jy.GetStatic<AndroidJavaObject>("currentActivity");
+			AndroidJavaClass jc=new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+			AndroidJavaObject jo=jc.GetStatic<AndroidJavaObject>("currentActivity");
 			jo.Call("hideBannerAd");
 		}
 	}
 	public static void ShowBanner(){
 		if(Application.internetReachability!=NetworkReachability.NotReachable){
-			AndroidJavaClass jy=new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-			AndroidJavaObject jo=jy.GetStatic<AndroidJavaObject>("currentActivity");
+			AndroidJavaClass jc=new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+			AndroidJavaObject jo=jc.GetStatic<AndroidJavaObject>("currentActivity");
 			jo.Call("showBannerAd");
 		}
 	}
 
 	public static void RequestInterstitial(){
 		if(Application.internetReachability!=NetworkReachability.NotReachable){
-			AndroidJavaClass jy=new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-			AndroidJavaObject jo=jy.GetStatic<AndroidJavaObject>("currentActivity");
+			AndroidJavaClass jc=new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+			AndroidJavaObject jo=jc.GetStatic<AndroidJavaObject>("currentActivity");
 			jo.Call("requestInterAd");
 		}
 	}
 
 	public static void ShowInterstitial(){
 		if(Application.internetReachability!=NetworkReachability.NotReachable){
-			AndroidJavaClass jy=new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-			AndroidJavaObject jo=jy.GetStatic<AndroidJavaObject>("currentActivity");
+			AndroidJavaClass jc=new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+			AndroidJavaObject jo=jc.GetStatic<AndroidJavaObject>("currentActivity");
 			jo.Call("showInterstitialAd");
 		}
 	}
-	private static void InterstitalClosed(object sender,EventArgs args){
+	private static void InterstitialClosed(object sender,EventArgs args){
 		if(Application.internetReachability!=NetworkReachability.NotReachable){
 
 		}
@@ -47,15 +47,15 @@ public class AdmobInterface : MonoBehaviour
 
 	public static void RequestVideoAd(){
 		if(Application.internetReachability!=NetworkReachability.NotReachable){
-			AndroidJavaClass jy=new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-			AndroidJavaObject jo=jy.GetStatic<AndroidJavaObject>("currentActivity");
+			AndroidJavaClass jc=new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+			AndroidJavaObject jo=jc.GetStatic<AndroidJavaObject>("currentActivity");
 			jo.Call("requestVideoAd");
 		}
 	}
 	public static bool VideoIsShow(){
 		if(Application.internetReachability!=NetworkReachability.NotReachable){
-			AndroidJavaClass jy=new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-			AndroidJavaObject jo=jy.GetStatic<AndroidJavaObject>("currentActivity");
+			AndroidJavaClass jc=new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+			AndroidJavaObject jo=jc.GetStatic<AndroidJavaObject>("currentActivity");
 			string isShow=jo.Call<string>("GetVideoAdStatus");
 			Debug.Log("videoStatus==>"+isShow);
 			if(isShow=="true"){
@@ -72,8 +72,8 @@ public class AdmobInterface : MonoBehaviour
 
 	public static void ShowVideoAd(){
 		if(Application.internetReachability!=NetworkReachability.NotReachable){
-			AndroidJavaClass jy=new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-			AndroidJavaObject jo=jy.GetStatic<AndroidJavaObject>("currentActivity");
+			AndroidJavaClass jc=new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+			AndroidJavaObject jo=jc.GetStatic<AndroidJavaObject>("currentActivity");
 			jo.Call("showVideoAd");
 		}
 	}

@@ -29,12 +29,12 @@ public class GameEventDispatcher {
 	public bool hasListener(string eventType){
 		return getListenerList(eventType).Count>0;
 	}
-	public void dispatchEvent(GameEvent evt,object gameObject){
+	public void dispatchEvent(GameEvent evt,object target){
 		IList<GameEventListener> listenerList=getListenerList(evt.eventType);
 		foreach (GameEventListener item in listenerList)
 		{
-			evt.target=gameObject;
-			item.Excute(evt);
+			evt.target=target;
+			item.Execute(evt);
 		}
 	}
 

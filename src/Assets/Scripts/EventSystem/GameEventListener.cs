@@ -8,7 +8,7 @@ public class GameEventListener
 
 	public delegate void EventListenerDelegate(GameEvent evt);
 	public event EventListenerDelegate OnEvent;
-	public void Excute(GameEvent evt)
+	public void Execute(GameEvent evt)
 	{
 		if (OnEvent!= null)
 		{
