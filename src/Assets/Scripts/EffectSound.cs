@@ -8,8 +8,7 @@ public class EffectSound : MonoBehaviour {
     public AudioClip crash;
     public void EngineRun() {
         if (GlobalVariable.isSound) {
-            float currentSpeed = MotoControl.currentSpeed / MotoControl.maxSpeed;
-            engineSource.pitch = currentSpeed;
+            engineSource.pitch = MotoControl.currentSpeed / MotoControl.maxSpeed;
             if (!engineSource.isPlaying) {
                 engineSource.Play();
             }

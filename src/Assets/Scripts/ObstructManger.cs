@@ -86,9 +86,8 @@ public class ObstructManger : MonoBehaviour
 			isFirstCar = false;
 		}
 		produceCarCount --;
-		Transform carForUse = null;
 		ObstacleCarType carTypeForUse = GetCarSize();
-		carForUse = GetCar(carTypeForUse);
+		Transform carForUse = GetCar(carTypeForUse);
 		ObstacleCarAI ai = carForUse.GetComponent<ObstacleCarAI>();
 		ai.speed = GetObstacleSpeed();
 		ai.roadway = GetRoadway();
@@ -247,8 +246,7 @@ public class ObstructManger : MonoBehaviour
 
 	private int GetRoadway()
 	{
-		int roadway = Random.Range(1, 4);
-		return roadway;
+		return Random.Range(1, 4);
 	}
 
 	private float GetObstacleSpeed()

@@ -11,7 +11,7 @@ public class RoadManger : GameEventBase
 
 	protected override void Init()
 	{
-		GameEventListener.Add("save_me", SaveMe);
+		GameEventListener.Add(GameEventType.SAVE_ME, SaveMe);
 	}
 	
 	void Start()
@@ -79,8 +79,7 @@ public class RoadManger : GameEventBase
 		GlobalVariable.tempRoadLength = 0;
 		for (int i = 0; i < road.Count; i ++) 
 		{
-			float temp = road[i].position.z;
-			GlobalVariable.tempRoad.Add(temp);
+			GlobalVariable.tempRoad.Add(road[i].position.z);
 		}
 		GlobalVariable.tempRoadLength = roadLength;
 	}
