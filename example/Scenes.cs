@@ -60,8 +60,8 @@ public static class Scenes
         var p = prefabs.transform;
 
         var motoManger = Add<MotoManger>("MotoManger", null);
-        motoManger.moto = new GameObject[6];
-        for (int i = 0; i < 6; i++)
+        motoManger.moto = new GameObject[MotoConfig.motoPropertys.Count];
+        for (int i = 0; i < motoManger.moto.Length; i++)
         {
             var moto = Go("Moto" + (i + 1), p, "Player");
             moto.transform.localPosition = new Vector3(0.1f, 0, 0);
@@ -73,7 +73,7 @@ public static class Scenes
         var roadManger = Add<RoadManger>("RoadManger", null);
         roadManger.gameObject.tag = "RoadManger";
         roadManger.roadObject = new GameObject[2];
-        for (int i = 0; i < 2; i++)
+        for (int i = 0; i < roadManger.roadObject.Length; i++)
         {
             roadManger.roadObject[i] = Go("Road" + (i + 1), p);
             for (int j = 0; j < 5; j++)
@@ -117,7 +117,7 @@ public static class Scenes
         var info = ui.info.transform;
         var score = Label("Score", info).gameObject.AddComponent<ScoreUI>();
         score.scoreAnim = new GameObject[3];
-        for (int i = 0; i < 3; i++)
+        for (int i = 0; i < score.scoreAnim.Length; i++)
         {
             score.scoreAnim[i] = Label("ScoreAnim" + (i + 1), score.transform).gameObject;
             score.scoreAnim[i].AddComponent<TweenPosition>().to = new Vector3(0, 60, 0);
