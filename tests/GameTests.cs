@@ -183,6 +183,7 @@ public class GameTests
         Place(car, 0.1f, 5);
         var show = Run("wait 0.5", "show");
         Assert.True(GlobalVariable.isCrash);
+        Assert.True(GameObject.Find("Main Camera").GetComponent<iTween>().enabled);
         Assert.Contains(" crash\n", show);
         Assert.Contains("[SaveMe]", Run("wait 3.5", "show"));
 
